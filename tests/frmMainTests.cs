@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VCOM2VCOM.Tests
+{
+    public class frmMainTests
+    {
+        // The pairs that the ss.exe stand-in keeps beside itself, as each test sets them.
+        private static void HoldPairs(params string[] pairs)
+        {
+            File.WriteAllLines(Path.Combine(Application.StartupPath, "pairs.txt"), pairs);
+        }
+
+        private static frmMain ShowForm()
+        {
+            frmMain form = new frmMain();
+            Assert.Null(MessageShownBy(form.Show));
+            return form;
+        }
+
+        private static string[] Tree(frmMain form)
+        {
+            return ((TreeView)form.Controls["PortTreeView"]).Nodes.Cast<TreeNode>()
+                .Select(node => node.Text + " " + string.Join(" ", node.Nodes.Cast<TreeNode>().Select(child => child.Text)))
+                .ToArray();
+        }
+
+        // Runs what may show a message box, closes the box and gives back "caption: text" (null when none showed).
+        private static string MessageShownBy(Action action)
+        {
+            string shown = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        shown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void StartShowsHeldPairsAndFirstTwoPorts()
+        {
+            HoldPairs("0 COM3 COM4 BAUDRATE=115200");
+            using (frmMain form = ShowForm())
+            {
+                Assert.Equal("VCOM2VCOM v1.7", form.Text);
+                Assert.Equal(new[] { "VPORT Pair 0: COM3 COM4" }, Tree(form));
+                Assert.Equal("COM1", form.Controls["cboComport"].Text);
+                Assert.Equal("COM2", form.Controls["cboComport1"].Text);
+                Assert.True(form.Controls["cmdAddport"].Enabled);
+                Assert.False(form.Controls["lbShowInfo"].Visible);
+            }
+        }
+    }
+}
