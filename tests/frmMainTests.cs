@@ -31,6 +31,19 @@ namespace VCOM2VCOM.Tests
                 .ToArray();
         }
 
+        private static string[] Listed(frmMain form)
+        {
+            Form owner = form;
+            return form.ExecCommand(ref owner, "list").ToArray();
+        }
+
+        private static string ClickWithPorts(frmMain form, string button, string first, string second)
+        {
+            ((ComboBox)form.Controls["cboComport"]).SelectedItem = first;
+            ((ComboBox)form.Controls["cboComport1"]).SelectedItem = second;
+            return MessageShownBy(((Button)form.Controls[button]).PerformClick);
+        }
+
         // Runs what may show a message box, closes the box and gives back "caption: text" (null when none showed).
         private static string MessageShownBy(Action action)
         {
@@ -64,6 +77,31 @@ namespace VCOM2VCOM.Tests
                 Assert.Equal("COM2", form.Controls["cboComport1"].Text);
                 Assert.True(form.Controls["cmdAddport"].Enabled);
                 Assert.False(form.Controls["lbShowInfo"].Visible);
+            }
+        }
+
+        [Fact]
+        public void AddPairAddsTheChosenPorts()
+        {
+            HoldPairs();
+            using (frmMain form = ShowForm())
+            {
+                Assert.Null(ClickWithPorts(form, "cmdAddport", "COM5", "COM6"));
+                Assert.Equal(new[] { "VPORT Pair 0: COM5 COM6" }, Tree(form));
+                Assert.Equal(new[] { "CNCA0 COM5,BAUDRATE=115200", "CNCB0 COM6,BAUDRATE=115200" }, Listed(form));
+            }
+        }
+
+        [Theory]
+        [InlineData("COM7", "COM7")]
+        [InlineData("COM7", "COM4")]
+        public void AddPairRefusesTheSamePortOrOneThatExists(string first, string second)
+        {
+            HoldPairs("0 COM3 COM4 BAUDRATE=115200");
+            using (frmMain form = ShowForm())
+            {
+                Assert.Equal("VCOM2VCOM v1.7: Please Select different MCU Ports.", ClickWithPorts(form, "cmdAddport", first, second));
+                Assert.Equal(new[] { "CNCA0 COM3,BAUDRATE=115200", "CNCB0 COM4,BAUDRATE=115200" }, Listed(form));
             }
         }
     }
