@@ -599,11 +599,11 @@ namespace VCOM2VCOM
                 int length = text2.Length;
                 checked
                 {
-                    if (length >= 17)
+                    if (length >= 13)
                     {
-                        if (Operators.CompareString(text2.Substring(0, 17), "     -- VPORT Pair", false) == 0)
+                        if (Operators.CompareString(text2.Substring(0, 10), "VPORT Pair", false) == 0)
                         {
-                            count = int.Parse(text2.Substring(18, text2.Length - 19));
+                            count = int.Parse(text2.Substring(11, text2.Length - 12));
                             if (count >= 0)
                             {
                                 text = "REMOVE " + count.ToString();

@@ -104,5 +104,29 @@ namespace VCOM2VCOM.Tests
                 Assert.Equal(new[] { "CNCA0 COM3,BAUDRATE=115200", "CNCB0 COM4,BAUDRATE=115200" }, Listed(form));
             }
         }
+
+        [Fact]
+        public void DeletePairRemovesTheSelectedPair()
+        {
+            HoldPairs("0 COM3 COM4 BAUDRATE=115200", "1 COM5 COM6 BAUDRATE=115200");
+            using (frmMain form = ShowForm())
+            {
+                TreeView tree = (TreeView)form.Controls["PortTreeView"];
+                tree.SelectedNode = tree.Nodes[1];
+                Assert.Null(MessageShownBy(((Button)form.Controls["cmdDeletePort"]).PerformClick));
+                Assert.Equal(new[] { "VPORT Pair 0: COM3 COM4" }, Tree(form));
+                Assert.Equal(new[] { "CNCA0 COM3,BAUDRATE=115200", "CNCB0 COM4,BAUDRATE=115200" }, Listed(form));
+            }
+        }
+
+        [Fact]
+        public void DeletePairWithNoPairAsksForOne()
+        {
+            HoldPairs();
+            using (frmMain form = ShowForm())
+            {
+                Assert.Equal("VCOM2VCOM v1.7: Select VCOM PORT", MessageShownBy(((Button)form.Controls["cmdDeletePort"]).PerformClick));
+            }
+        }
     }
 }
