@@ -128,5 +128,23 @@ namespace VCOM2VCOM.Tests
                 Assert.Equal("VCOM2VCOM v1.7: Select VCOM PORT", MessageShownBy(((Button)form.Controls["cmdDeletePort"]).PerformClick));
             }
         }
+
+        [Fact]
+        public void ExecCommandShowsWhySsCannotStart()
+        {
+            string ss = Path.Combine(Application.StartupPath, "ss.exe");
+            File.Move(ss, ss + ".away");
+            try
+            {
+                using (frmMain form = new frmMain())
+                {
+                    Assert.StartsWith("cmd:Exception: ", MessageShownBy(() => Listed(form)));
+                }
+            }
+            finally
+            {
+                File.Move(ss + ".away", ss);
+            }
+        }
     }
 }
