@@ -37,11 +37,11 @@ namespace VCOM2VCOM.Tests
             return form.ExecCommand(ref owner, "list").ToArray();
         }
 
-        private static string ClickWithPorts(frmMain form, string button, string first, string second)
+        private static string AddPairWith(frmMain form, string first, string second)
         {
             ((ComboBox)form.Controls["cboComport"]).SelectedItem = first;
             ((ComboBox)form.Controls["cboComport1"]).SelectedItem = second;
-            return MessageShownBy(((Button)form.Controls[button]).PerformClick);
+            return MessageShownBy(((Button)form.Controls["cmdAddport"]).PerformClick);
         }
 
         // Runs what may show a message box, closes the box and gives back "caption: text" (null when none showed).
@@ -86,7 +86,7 @@ namespace VCOM2VCOM.Tests
             HoldPairs();
             using (frmMain form = ShowForm())
             {
-                Assert.Null(ClickWithPorts(form, "cmdAddport", "COM5", "COM6"));
+                Assert.Null(AddPairWith(form, "COM5", "COM6"));
                 Assert.Equal(new[] { "VPORT Pair 0: COM5 COM6" }, Tree(form));
                 Assert.Equal(new[] { "CNCA0 COM5,BAUDRATE=115200", "CNCB0 COM6,BAUDRATE=115200" }, Listed(form));
             }
@@ -100,7 +100,7 @@ namespace VCOM2VCOM.Tests
             HoldPairs("0 COM3 COM4 BAUDRATE=115200");
             using (frmMain form = ShowForm())
             {
-                Assert.Equal("VCOM2VCOM v1.7: Please Select different MCU Ports.", ClickWithPorts(form, "cmdAddport", first, second));
+                Assert.Equal("VCOM2VCOM v1.7: Please Select different MCU Ports.", AddPairWith(form, first, second));
                 Assert.Equal(new[] { "CNCA0 COM3,BAUDRATE=115200", "CNCB0 COM4,BAUDRATE=115200" }, Listed(form));
             }
         }
