@@ -497,7 +497,6 @@ namespace VCOM2VCOM
                     }
                     process.WaitForExit();
                     process.Close();
-                    form.Cursor = cursor;
                 }
             }
             catch (Exception ex)
@@ -506,6 +505,10 @@ namespace VCOM2VCOM
                 Exception ex2 = ex;
                 MsgBoxResult msgBoxResult = Interaction.MsgBox(ex2.Message, MsgBoxStyle.Critical, "cmd:Exception");
                 ProjectData.ClearProjectError();
+            }
+            finally
+            {
+                form.Cursor = cursor;
             }
             return list;
         }
