@@ -372,7 +372,7 @@ namespace VCOM2VCOM
                 this.DisabledComp(false);
                 return;
             }
-            this.VCOM_DESTROY();
+            this.FillFreeComPorts();
             this.ListPorts();
             this.DisabledComp(true);
         }
@@ -445,7 +445,7 @@ namespace VCOM2VCOM
                     Form form = this;
                     List<string> list = this.ExecCommand(ref form, text);
                     this.ListPorts();
-                    this.VCOM_DESTROY();
+                    this.FillFreeComPorts();
                 }
             }
             else
@@ -513,7 +513,7 @@ namespace VCOM2VCOM
             return list;
         }
 
-        private void VCOM_DESTROY()
+        private void FillFreeComPorts()
         {
             try
             {
@@ -613,7 +613,7 @@ namespace VCOM2VCOM
                                 Form form = this;
                                 List<string> list = this.ExecCommand(ref form, text);
                                 this.ListPorts();
-                                this.VCOM_DESTROY();
+                                this.FillFreeComPorts();
                             }
                         }
                     }
