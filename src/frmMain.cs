@@ -369,12 +369,12 @@ namespace VCOM2VCOM
             WindowsPrincipal windowsPrincipal = new WindowsPrincipal(current);
             if (!windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator))
             {
-                this.DisabledComp(false);
+                this.EnableControls(false);
                 return;
             }
             this.FillFreeComPorts();
             this.ListPorts();
-            this.DisabledComp(true);
+            this.EnableControls(true);
         }
 
         private void ListPorts()
@@ -631,11 +631,11 @@ namespace VCOM2VCOM
             this.cmdAddport.Enabled = true;
         }
 
-        private void DisabledComp(bool flag)
+        private void EnableControls(bool enabled)
         {
-            this.cmdAddport.Enabled = flag;
-            this.cmdDeletePort.Enabled = flag;
-            this.lbShowInfo.Visible = !flag;
+            this.cmdAddport.Enabled = enabled;
+            this.cmdDeletePort.Enabled = enabled;
+            this.lbShowInfo.Visible = !enabled;
         }
     }
 }
