@@ -412,7 +412,7 @@ namespace VCOM2VCOM
                             {
                     ','
                             });
-                            TreeNode dstNode = treeNode.Nodes.Add(array[0]);
+                            treeNode.Nodes.Add(array[0]);
                         }
                     }
                 }
@@ -431,26 +431,26 @@ namespace VCOM2VCOM
             string text = "";
             if (this.cboComport.Text.Equals(this.cboComport1.Text))
             {
-                MsgBoxResult msgBoxResult = Interaction.MsgBox("Please Select different MCU Ports.", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
+                Interaction.MsgBox("Please Select different MCU Ports.", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
             }
             else if (this.cboComport.Text.Length > 3 & this.cboComport1.Text.Length > 3)
             {
                 if (this.DoesComPortExist(this.cboComport.Text) | this.DoesComPortExist(this.cboComport1.Text))
                 {
-                    MsgBoxResult msgBoxResult2 = Interaction.MsgBox("Please Select different MCU Ports.", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
+                    Interaction.MsgBox("Please Select different MCU Ports.", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
                 }
                 else
                 {
                     text = "ADD " + this.cboComport.Text + " " + this.cboComport1.Text + " BAUDRATE=115200";
                     Form form = this;
-                    List<string> list = this.ExecCommand(ref form, text);
+                    this.ExecCommand(ref form, text);
                     this.ListPorts();
                     this.FillFreeComPorts();
                 }
             }
             else
             {
-                MsgBoxResult msgBoxResult3 = Interaction.MsgBox("Select an valid COM port from list", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
+                Interaction.MsgBox("Select an valid COM port from list", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
             }
             this.cmdDeletePort.Enabled = true;
             this.cmdAddport.Enabled = true;
@@ -487,8 +487,7 @@ namespace VCOM2VCOM
                 {
                     while (true)
                     {
-                        string text = "";
-                        text = process.StandardOutput.ReadLine();
+                        string text = process.StandardOutput.ReadLine();
                         if (Operators.CompareString(text, "", false) == 0)
                         {
                             break;
@@ -502,8 +501,7 @@ namespace VCOM2VCOM
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                MsgBoxResult msgBoxResult = Interaction.MsgBox(ex2.Message, MsgBoxStyle.Critical, "cmd:Exception");
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, "cmd:Exception");
                 ProjectData.ClearProjectError();
             }
             finally
@@ -532,8 +530,8 @@ namespace VCOM2VCOM
                         do
                         {
                             text = "COM" + num3.ToString();
-                            int value = this.cboComport.Items.Add(text);
-                            int value2 = this.cboComport1.Items.Add(text);
+                            this.cboComport.Items.Add(text);
+                            this.cboComport1.Items.Add(text);
                             num3++;
                         }
                         while (num3 <= 10);
@@ -560,8 +558,8 @@ namespace VCOM2VCOM
                             }
                             if (flag)
                             {
-                                int value3 = this.cboComport.Items.Add(text);
-                                int value4 = this.cboComport1.Items.Add(text);
+                                this.cboComport.Items.Add(text);
+                                this.cboComport1.Items.Add(text);
                                 num++;
                             }
                         }
@@ -593,7 +591,7 @@ namespace VCOM2VCOM
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    MsgBoxResult msgBoxResult = Interaction.MsgBox("Select VCOM PORT", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
+                    Interaction.MsgBox("Select VCOM PORT", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
                     ProjectData.ClearProjectError();
                     this.cmdDeletePort.Enabled = true;
                     this.cmdAddport.Enabled = true;
@@ -611,7 +609,7 @@ namespace VCOM2VCOM
                             {
                                 text = "REMOVE " + count.ToString();
                                 Form form = this;
-                                List<string> list = this.ExecCommand(ref form, text);
+                                this.ExecCommand(ref form, text);
                                 this.ListPorts();
                                 this.FillFreeComPorts();
                             }
@@ -619,13 +617,13 @@ namespace VCOM2VCOM
                     }
                     else
                     {
-                        MsgBoxResult msgBoxResult2 = Interaction.MsgBox("Select VCOM PORT", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
+                        Interaction.MsgBox("Select VCOM PORT", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
                     }
                 }
             }
             else
             {
-                MsgBoxResult msgBoxResult3 = Interaction.MsgBox("Select VCOM PORT", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
+                Interaction.MsgBox("Select VCOM PORT", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
             }
             this.cmdDeletePort.Enabled = true;
             this.cmdAddport.Enabled = true;
