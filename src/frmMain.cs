@@ -381,10 +381,7 @@ namespace VCOM2VCOM
         {
             try
             {
-                string text = "list";
-                List<string> list = new List<string>();
-                Form form = this;
-                list = this.ExecCommand(ref form, text);
+                List<string> list = this.ExecCommand(this, "list");
                 this.PortTreeView.Nodes.Clear();
                 int num = 0;
                 checked
@@ -442,8 +439,7 @@ namespace VCOM2VCOM
                 else
                 {
                     text = "ADD " + this.cboComport.Text + " " + this.cboComport1.Text + " BAUDRATE=115200";
-                    Form form = this;
-                    this.ExecCommand(ref form, text);
+                    this.ExecCommand(this, text);
                     this.ListPorts();
                     this.FillFreeComPorts();
                 }
@@ -470,7 +466,7 @@ namespace VCOM2VCOM
             return result;
         }
 
-        public List<string> ExecCommand(ref Form form, string cmd)
+        public List<string> ExecCommand(Form form, string cmd)
         {
             Process process = new Process();
             process.StartInfo.FileName = Application.StartupPath + "\\ss.exe";
@@ -608,8 +604,7 @@ namespace VCOM2VCOM
                             if (count >= 0)
                             {
                                 text = "REMOVE " + count.ToString();
-                                Form form = this;
-                                this.ExecCommand(ref form, text);
+                                this.ExecCommand(this, text);
                                 this.ListPorts();
                                 this.FillFreeComPorts();
                             }

@@ -33,8 +33,7 @@ namespace VCOM2VCOM.Tests
 
         private static string[] Listed(frmMain form)
         {
-            Form owner = form;
-            return form.ExecCommand(ref owner, "list").ToArray();
+            return form.ExecCommand(form, "list").ToArray();
         }
 
         private static string AddPairWith(frmMain form, string first, string second)
