@@ -425,7 +425,6 @@ namespace VCOM2VCOM
         {
             this.cmdDeletePort.Enabled = false;
             this.cmdAddport.Enabled = false;
-            string text = "";
             if (this.cboComport.Text.Equals(this.cboComport1.Text))
             {
                 Interaction.MsgBox("Please Select different MCU Ports.", MsgBoxStyle.Information, "VCOM2VCOM v1.7");
@@ -438,8 +437,7 @@ namespace VCOM2VCOM
                 }
                 else
                 {
-                    text = "ADD " + this.cboComport.Text + " " + this.cboComport1.Text + " BAUDRATE=115200";
-                    this.ExecCommand(this, text);
+                    this.ExecCommand(this, "ADD " + this.cboComport.Text + " " + this.cboComport1.Text + " BAUDRATE=115200");
                     this.ListPorts();
                     this.FillFreeComPorts();
                 }
@@ -575,14 +573,12 @@ namespace VCOM2VCOM
         {
             this.cmdDeletePort.Enabled = false;
             this.cmdAddport.Enabled = false;
-            string text = "";
-            int count = -1;
-            string text2 = "";
+            string nodeText = "";
             if (this.PortTreeView.Nodes.Count > 0)
             {
                 try
                 {
-                    text2 = this.PortTreeView.SelectedNode.Text;
+                    nodeText = this.PortTreeView.SelectedNode.Text;
                 }
                 catch (Exception ex)
                 {
@@ -593,18 +589,16 @@ namespace VCOM2VCOM
                     this.cmdAddport.Enabled = true;
                     return;
                 }
-                int length = text2.Length;
                 checked
                 {
-                    if (length >= 13)
+                    if (nodeText.Length >= 13)
                     {
-                        if (Operators.CompareString(text2.Substring(0, 10), "VPORT Pair", false) == 0)
+                        if (Operators.CompareString(nodeText.Substring(0, 10), "VPORT Pair", false) == 0)
                         {
-                            count = int.Parse(text2.Substring(11, text2.Length - 12));
-                            if (count >= 0)
+                            int pairNumber = int.Parse(nodeText.Substring(11, nodeText.Length - 12));
+                            if (pairNumber >= 0)
                             {
-                                text = "REMOVE " + count.ToString();
-                                this.ExecCommand(this, text);
+                                this.ExecCommand(this, "REMOVE " + pairNumber.ToString());
                                 this.ListPorts();
                                 this.FillFreeComPorts();
                             }
