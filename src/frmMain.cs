@@ -386,8 +386,6 @@ namespace VCOM2VCOM
                 int num = 0;
                 checked
                 {
-                    TreeNode treeNode = new TreeNode();
-                    int num2 = 0;
                     int count2 = list.Count;
                     if (0 < count2)
                     {
@@ -403,13 +401,12 @@ namespace VCOM2VCOM
                                 array[0] = array[0].Substring(4, array[0].Length - 4);
                                 this.PortTreeView.Nodes.Add("VPORT Pair " + array[0] + ":");
                             }
-                            num2 = this.PortTreeView.Nodes.Count;
-                            treeNode = this.PortTreeView.Nodes[num2 - 1];
+                            TreeNode pairNode = this.PortTreeView.Nodes[this.PortTreeView.Nodes.Count - 1];
                             array = array[1].Split(new char[]
                             {
                     ','
                             });
-                            treeNode.Nodes.Add(array[0]);
+                            pairNode.Nodes.Add(array[0]);
                         }
                     }
                 }
@@ -518,7 +515,7 @@ namespace VCOM2VCOM
                 this.cboComport1.Items.Clear();
                 if (portNames.Length == 0)
                 {
-                    var num3 = 1;
+                    int num3 = 1;
                     checked
                     {
                         do
